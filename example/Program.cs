@@ -21,9 +21,8 @@ Tap(7, 2.1f, "tap on Start");
 Touched("mid");
 Tap(-1, 2.1f, "tap on Play");
 
-Input.touches = new[] { new Touch { position = new Vector2(540 + 120, 960 - 60) } };
-Step("touch steers the paddle", 0.1f);
-Input.touches = new Touch[0];
+Hold(2, -1, 0.1f);
+Step("touch steers the paddle", 0);
 Console.WriteLine($"paddle at {Show(GameObject.Find("paddle").transform.position)}");
 
 GameObject puck = GameObject.Find("puck");
@@ -56,10 +55,14 @@ void Touched(string name) {
     GameObject.Find(name).SendMessage("OnCollisionStay", new Collision { transform = GameObject.Find("Stadium").transform });
 }
 
-void Tap(float z, float wait, string what) {
-    Input.touches = new[] { new Touch { position = new Vector2(540, 960 + z * 60) } };
-    Engine.Run(0.02f);
+void Hold(float x, float z, float seconds) {
+    Input.touches = new[] { new Touch { position = new Vector2(540 + x * 60, 960 + z * 60) } };
+    Engine.Run(seconds);
     Input.touches = new Touch[0];
+}
+
+void Tap(float z, float wait, string what) {
+    Hold(0, z, 0.02f);
     Step(what, wait);
 }
 

@@ -104,8 +104,8 @@ namespace UnityEngine {
     public static class Physics {
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) {
             hitInfo = new RaycastHit();
-            foreach (GameObject o in Engine.Live().Where(o => o.GetComponent<BoxCollider>() != null)) {
-                Vector3 size = o.GetComponent<BoxCollider>().size, low = o.transform.position - size * 0.5f;
+            foreach (BoxCollider box in Engine.Live().Select(o => o.GetComponent<BoxCollider>()).Where(b => b != null)) {
+                Vector3 size = box.size, low = box.transform.position - size * 0.5f;
                 float enter = float.NegativeInfinity, exit = maxDistance;
                 for (int i = 0; i < 3; i++) {
                     float t1 = (low[i] - origin[i]) / direction[i], t2 = (low[i] + size[i] - origin[i]) / direction[i];
@@ -114,7 +114,7 @@ namespace UnityEngine {
                 }
                 if (enter >= 0 && enter <= exit) {
                     maxDistance = enter;
-                    hitInfo = new RaycastHit { transform = o.transform, point = origin + direction * enter };
+                    hitInfo = new RaycastHit { transform = box.transform, point = origin + direction * enter };
                 }
             }
             return hitInfo.transform != null;
