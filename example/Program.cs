@@ -35,9 +35,9 @@ Console.WriteLine($"puck left the table, reset to {Show(puck.transform.position)
 
 stopTime pause = GameObject.Find("pause").GetComponent<stopTime>();
 pause.pause();
-Step($"pause (time scale {Time.timeScale})", 0.02f);
+Step($"pause (time scale {Time.timeScale}, menu shown: {pause.pauseMenu.activeSelf})", 0.02f);
 pause.resume();
-Step($"resume (time scale {Time.timeScale})", 0.02f);
+Step($"resume (time scale {Time.timeScale}, menu shown: {pause.pauseMenu.activeSelf})", 0.02f);
 
 for (int goal = 0; goal < totalPoints.val; goal++) {
     GameObject.Find("botGoal").SendMessage("OnTriggerEnter", puck.GetComponent<Collider>());

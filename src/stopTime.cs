@@ -22,8 +22,9 @@ public class stopTime : MonoBehaviour
     }
 
     public void pause(){
-        // A time scale of 0 freezes physics and delayed Invoke calls. pauseMenu is not shown here.
+        // A time scale of 0 freezes physics and delayed Invoke calls.
         Time.timeScale = 0;
+        pauseMenu.SetActive(true);
     }
 
     public void quit(){
