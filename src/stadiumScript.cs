@@ -20,7 +20,7 @@ public class stadiumScript : MonoBehaviour {
                 Vector3 loc = new Vector3(hit.point.x,hit.point.y + 1,hit.point.z);
                 // Another effect is created on every physics step that this ray still hits the
                 // rim.
-                GameObject effect = Instantiate(particleEffect, loc, Quaternion.Euler(-90, 0, 0));
+                Instantiate(particleEffect, loc, Quaternion.Euler(-90, 0, 0));
             }
             
         }
@@ -31,7 +31,7 @@ public class stadiumScript : MonoBehaviour {
         {
             if (hit.transform.CompareTag("Stadium")){
                 Vector3 loc = new Vector3(hit.point.x,hit.point.y + 1,hit.point.z);
-                GameObject effect = Instantiate(particleEffect, loc, Quaternion.Euler(-90, 0, 0));
+                Instantiate(particleEffect, loc, Quaternion.Euler(-90, 0, 0));
             }
         
         }
@@ -42,7 +42,7 @@ public class stadiumScript : MonoBehaviour {
         {
             if (hit.transform.CompareTag("Stadium")){
                 Vector3 loc = new Vector3(hit.point.x,hit.point.y + 1,hit.point.z);
-                GameObject effect = Instantiate(particleEffect, loc, Quaternion.Euler(-90, 0, 0));
+                Instantiate(particleEffect, loc, Quaternion.Euler(-90, 0, 0));
             }
             
         }
@@ -50,7 +50,7 @@ public class stadiumScript : MonoBehaviour {
         {
             if (hit.transform.CompareTag("Stadium")){
                 Vector3 loc = new Vector3(hit.point.x,hit.point.y + 1,hit.point.z);
-                GameObject effect = Instantiate(particleEffect, loc, Quaternion.Euler(-90, 0, 0));
+                Instantiate(particleEffect, loc, Quaternion.Euler(-90, 0, 0));
             }
         }
     }
