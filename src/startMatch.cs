@@ -33,7 +33,6 @@ public class startMatch : MonoBehaviour
                 rb = start.GetComponent<Rigidbody>();
                 rb.isKinematic = false;
                 rb.AddForce(transform.up * 300);
-                Vector3 direction = touchPos - transform.position;
                 isTouching = 0;
                 // Main loads two seconds later, which leaves time for the pushed label to move.
                 Invoke("loadStart",2);

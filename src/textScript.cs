@@ -39,7 +39,6 @@ public class textScript : MonoBehaviour {
                 // delayed scene change.
                 rb.isKinematic = false;
                 rb.AddForce(transform.up * 300);
-                Vector3 direction = touchPos - transform.position;
                 // Cleared so taps are ignored until the next Stadium contact.
                 isTouching = 0;
                 Invoke("loadStart",2);
@@ -48,7 +47,6 @@ public class textScript : MonoBehaviour {
                 rb = options.GetComponent<Rigidbody>();
                 rb.isKinematic = false;
                 rb.AddForce(transform.up * 300);
-                Vector3 direction = touchPos - transform.position;
                 isTouching = 0;
                 Invoke("loadOption",2);
             }
@@ -56,7 +54,6 @@ public class textScript : MonoBehaviour {
                 rb = quit.GetComponent<Rigidbody>();
                 rb.isKinematic = false;
                 rb.AddForce(transform.up * 300);
-                Vector3 direction = touchPos - transform.position;
                 isTouching = 0;
                 // Quit waits 1 second, while the other options wait 2.
                 Invoke("ExitGame",1);
