@@ -8,8 +8,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests {
-    public JobTests() {
+public class GameTests {
+    public GameTests() {
         Time.timeScale = 1;
     }
 
