@@ -11,10 +11,10 @@ Step("after 3 s", 3);
 Touched("menu");
 Tap(3, 2.1f, "tap on Options");
 GameObject.Find("slider").GetComponent<UnityEngine.UI.Slider>().value = 0.3f;
-Step("slider at 0.3", 0.02f);
+Step("slider at 0.3", Time.fixedDeltaTime);
 Console.WriteLine($"points to win: {GameObject.Find("points").GetComponent<TMPro.TMP_Text>().text}");
 GameObject.Find("back").GetComponent<stopTime>().quit();
-Step("back", 0.02f);
+Step("back", Time.fixedDeltaTime);
 
 Touched("menu");
 Tap(7, 2.1f, "tap on Start");
@@ -27,7 +27,7 @@ Console.WriteLine($"paddle at {Show(GameObject.Find("paddle").transform.position
 
 GameObject puck = GameObject.Find("puck");
 puck.transform.position = new Vector3(7.95f, 0, 0);
-Step("puck beside the right rim", 0.02f);
+Step("puck beside the right rim", Time.fixedDeltaTime);
 Console.WriteLine($"sparks at {Show(GameObject.Find("sparks").transform.position)}");
 puck.transform.position = new Vector3(0, 0, 7);
 GameObject.Find("bounds").SendMessage("OnTriggerExit", puck.GetComponent<Collider>());
@@ -35,9 +35,9 @@ Console.WriteLine($"puck left the table, reset to {Show(puck.transform.position)
 
 stopTime pause = GameObject.Find("pause").GetComponent<stopTime>();
 pause.pause();
-Step($"pause (time scale {Time.timeScale}, menu shown: {pause.pauseMenu.activeSelf})", 0.02f);
+Step($"pause (time scale {Time.timeScale}, menu shown: {pause.pauseMenu.activeSelf})", Time.fixedDeltaTime);
 pause.resume();
-Step($"resume (time scale {Time.timeScale}, menu shown: {pause.pauseMenu.activeSelf})", 0.02f);
+Step($"resume (time scale {Time.timeScale}, menu shown: {pause.pauseMenu.activeSelf})", Time.fixedDeltaTime);
 
 for (int goal = 0; goal < totalPoints.val; goal++) {
     GameObject.Find("botGoal").SendMessage("OnTriggerEnter", puck.GetComponent<Collider>());
@@ -62,7 +62,7 @@ void Hold(float x, float z, float seconds) {
 }
 
 void Tap(float z, float wait, string what) {
-    Hold(0, z, 0.02f);
+    Hold(0, z, Time.fixedDeltaTime);
     Step(what, wait);
 }
 

@@ -115,10 +115,10 @@ public class GameTests {
     [Fact]
     public void PuckBesideTheRimMakesSparksAboveTheHitPoint() {
         SceneManager.LoadScene("Main");
-        Engine.Run(0.02f);
+        Engine.Run(Time.fixedDeltaTime);
         Assert.Null(GameObject.Find("sparks"));
         GameObject.Find("puck").transform.position = new Vector3(7.95f, 0, 0);
-        Engine.Run(0.02f);
+        Engine.Run(Time.fixedDeltaTime);
         Transform sparks = GameObject.Find("sparks").transform;
         Assert.Equal((8f, 1.2f, 0f), Round(sparks.position));
         Assert.Equal((-90f, 0f, 0f), Round(sparks.rotation.eulerAngles));
@@ -165,7 +165,7 @@ public class GameTests {
     static void SetPoints(float slider) {
         SceneManager.LoadScene("option");
         GameObject.Find("slider").GetComponent<Slider>().value = slider;
-        Engine.Run(0.02f);
+        Engine.Run(Time.fixedDeltaTime);
     }
 
     static void Touched(string name) {
@@ -174,7 +174,7 @@ public class GameTests {
 
     static void Tap(params (float x, float z)[] world) {
         Input.touches = world.Select(p => new Touch { position = new Vector2(540 + p.x * 60, 960 + p.z * 60) }).ToArray();
-        Engine.Run(0.02f);
+        Engine.Run(Time.fixedDeltaTime);
         Input.touches = new Touch[0];
     }
 }
